@@ -15,6 +15,9 @@ using System.Runtime.InteropServices;
 // 则将该类型上的 ComVisible 特性设置为 true。
 [assembly: ComVisible(false)]
 
+// 単体テストから内部クラスを参照する
+[assembly: InternalsVisibleTo("BRIRIVIO.Tests")]
+
 // 如果此项目向 COM 公开，则下列 GUID 用于类型库的 ID
 [assembly: Guid("d38d568a-1ac7-49fb-80bc-03b3ecf2ef75")]
 

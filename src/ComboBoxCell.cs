@@ -75,6 +75,16 @@ namespace BRIRIVIO
             return dest;
         }
 
+        // 値の設定(同じ値では値変更イベントを起こさない。Monoは同じ値でも起こすため)
+        protected override bool SetValue(int rowIndex, object value)
+        {
+            if (Object.Equals(GetValue(rowIndex), value))
+            {
+                return false;
+            }
+            return base.SetValue(rowIndex, value);
+        }
+
         // キー入力時にコンボボックスを開くか(開かない場合は直接値を入力させるか)の指定を行う
         public override Boolean KeyEntersEditMode(KeyEventArgs e)
         {

@@ -23,7 +23,8 @@ namespace BRIRIVIO
             }
             set
             {
-                if (value is ComboBoxCell == false) {
+                // Mono's base constructor sets a plain cell before this constructor runs.
+                if (value is ComboBoxCell == false && base.CellTemplate != null) {
                     throw new InvalidCastException("ComboBoxCellオブジェクトを指定してください。");
                 }
                 base.CellTemplate = value;

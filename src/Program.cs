@@ -4,7 +4,6 @@ using System.Drawing.Text;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
-using BRIRIVIO.Common;
 using BRIRIVIO.Constant;
 
 namespace BRIRIVIO

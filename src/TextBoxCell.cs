@@ -82,6 +82,18 @@ namespace BRIRIVIO
         }
         
         /// <summary>
+        /// 値の設定(同じ値では値変更イベントを起こさない。Monoは同じ値でも起こすため)
+        /// </summary>
+        protected override bool SetValue(int rowIndex, object value)
+        {
+            if (Object.Equals(GetValue(rowIndex), value))
+            {
+                return false;
+            }
+            return base.SetValue(rowIndex, value);
+        }
+
+        /// <summary>
         /// 複製
         /// </summary>
         public override object Clone()

@@ -3,11 +3,6 @@ using System.Collections.Generic;
 namespace BRIRIVIO
 {
     /// <summary>
-    /// アンドウ通知
-    /// </summary>
-    internal delegate void SetEnableUndo();
-
-    /// <summary>
     /// アンドゥ用のデータを管理するクラス
     /// </summary>
     internal class UndoManager

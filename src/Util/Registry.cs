@@ -21,7 +21,7 @@ namespace BRIRIVIO.Util
                 (@"Software\BRIRIVIO\setting");
 
             //フォルダで使った値を格納する
-            rk.SetValue(pName, pValue, RegistryValueKind.String);
+            rk.SetValue(pName, pValue.ToString(), RegistryValueKind.String);
 
             //閉じる
             rk.Close();
