@@ -3588,6 +3588,22 @@ namespace BRIRIVIO
 
                 mRowMukou = buf.ToArray();
 
+                // Mono's grid adds a row added to the bound table at the end, not at its index, so
+                // the values are moved down below the inserted rows as the insert does on .NET.
+                if (null != Type.GetType("Mono.Runtime"))
+                {
+                    mDoesInputAsk = true;
+                    for (int row = LENGTH / mSplitCount - 1; rowLst[0] <= row; row--)
+                    {
+                        for (int col = 0; col < ColumnCount; col++)
+                        {
+                            this[col, row].Value = (rowLst[0] + rowLst.Count <= row) ? this[col, row - rowLst.Count].Value : "";
+                        }
+                        changeRowBackColor(row);
+                    }
+                    mDoesInputAsk = false;
+                }
+
                 // Positive pCnt shifts references at or after the first inserted row. deleteRow is
                 // 0 because no referenced row disappears on insert.
                 adjustRow(rowLst[0], rowLst.Count, 0);

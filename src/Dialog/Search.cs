@@ -304,15 +304,11 @@ namespace BRIRIVIO.Dialog
 
             //機能名称で指定
             int val = KinoList.GetInstance().GetKinoValue(pInOut, pKino);
-            if (0 <= val)
+            // The JMP, CALL and STEP list entries are named after the category itself and have no
+            // value of their own; those categories are given by step number only.
+            if (0 <= val && !this.isStepCategory(pKino))
             {
                 cate = KinoList.GetInstance().GetCategoryName(pInOut, val);
-                // The JMP, CALL and STEP list entries are named after the category itself; those
-                // categories are given by step number only.
-                if (this.isStepCategory(cate))
-                {
-                    cate = "";
-                }
             }
 
             return cate;
@@ -331,7 +327,8 @@ namespace BRIRIVIO.Dialog
             string repCate = this.getCategory(repKino, inOut);
 
             // 機能チェック
-            if ("" == seaCate || "" == repCate)
+            // A function replaced by itself is refused too: "Replace all" would find it forever.
+            if ("" == seaCate || "" == repCate || seaKino == repKino)
             {
                 MessageBox.Show(Properties.Resources.T_Msg_Error016, Properties.Resources.T_NXStep);
                 return;

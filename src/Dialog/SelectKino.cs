@@ -169,11 +169,10 @@ namespace BRIRIVIO.Dialog
         {
             //ウィンドウの位置・高さ・幅の設定
             string prefix = this.getRegistryPrefix();
-            // Written as text: Registry.Write stores strings, and Mono refuses an int there.
-            BRIRIVIO.Util.Registry.Write(prefix + "Height", this.Height.ToString());
-            BRIRIVIO.Util.Registry.Write(prefix + "Width", this.Width.ToString());
-            BRIRIVIO.Util.Registry.Write(prefix + "Left", this.Left.ToString());
-            BRIRIVIO.Util.Registry.Write(prefix + "Top", this.Top.ToString());
+            BRIRIVIO.Util.Registry.Write(prefix + "Height", this.Height);
+            BRIRIVIO.Util.Registry.Write(prefix + "Width", this.Width);
+            BRIRIVIO.Util.Registry.Write(prefix + "Left", this.Left);
+            BRIRIVIO.Util.Registry.Write(prefix + "Top", this.Top);
         }
 
         /// <summary>

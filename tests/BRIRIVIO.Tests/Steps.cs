@@ -37,15 +37,19 @@ namespace BRIRIVIO.Tests
 
         /// <summary>
         /// A complete step: output 1 pOut with logic pLogic and delay pDelay, input 1 X0 in state
-        /// POS LEV ending the step.
+        /// POS LEV ending the step. A negative pLogic leaves the logic and delay that the function
+        /// fixes (JMP, CALL, ...).
         /// </summary>
         public static void Step(StepData pGrid, int pRow, string pOut, int pLogic, string pDelay)
         {
             int o = pGrid.GetOutFirstCol();
             int i = pGrid.GetInpFirstCol();
             Type(pGrid, o, pRow, pOut);
-            Key(pGrid, o + 1, pRow, pLogic);
-            Type(pGrid, o + 3, pRow, pDelay);
+            if (0 <= pLogic)
+            {
+                Key(pGrid, o + 1, pRow, pLogic);
+                Type(pGrid, o + 3, pRow, pDelay);
+            }
             Type(pGrid, i, pRow, "X0");
             Key(pGrid, i + 1, pRow, 0);
             Key(pGrid, i + 2, pRow, 2);

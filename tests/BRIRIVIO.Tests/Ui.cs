@@ -39,16 +39,21 @@ namespace BRIRIVIO.Tests
             {
                 if (!form.Modal || !form.Visible || mSeen.Contains(form)) continue;
                 mSeen.Add(form);
+                // A dialog shown again (the same form) is answered again.
+                form.VisibleChanged += (s, a) => { if (!form.Visible) mSeen.Remove(form); };
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                Messages.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
+                if (text != null) Messages.Add((string)text.GetValue(form));
                 if (mAnswers.Count == 0)
                 {
-                    Messages.Add("unexpected");
+                    Messages.Add("unexpected " + form.GetType().Name);
                     form.DialogResult = DialogResult.Cancel;
                 }
                 else
                 {
-                    mAnswers.Dequeue()(form);
+                    // Answered from the window's own loop, so that a box the answer opens is
+                    // answered too.
+                    Action<Form> answer = mAnswers.Dequeue();
+                    form.BeginInvoke((Action)(() => answer(form)));
                 }
             }
         }
