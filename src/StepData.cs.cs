@@ -120,6 +120,7 @@ namespace BRIRIVIO
             this.EnableHeadersVisualStyles = false; //VisualStyle無視
             this.AutoGenerateColumns = false; //列の自動生成抑制
             this.AllowUserToDeleteRows = false; //列の削除抑制
+            this.AllowUserToAddRows = false; //行の追加抑制(ステップ数は固定)
 
             ClipboardCopyMode = DataGridViewClipboardCopyMode.Disable; //コピーモード無効
             EditMode = DataGridViewEditMode.EditOnKeystroke; //セル編集モードはキーストローク時に編集
@@ -3404,8 +3405,6 @@ namespace BRIRIVIO
                 // 行全体のコピーか
                 if ("1" == lines[0])
                 {
-                    string selColHed = this.Columns[FirstDisplayedCell.ColumnIndex].HeaderText;
-
                     // Whole-row paste writes from column 0, starting at the topmost selected row,
                     // and sets each row's disable flag from its REM marker.
                     col = 0;

@@ -1015,6 +1015,7 @@ namespace BRIRIVIO
             // mMenu
             // 
             this.mMenu.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.mMenu.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.mMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.mBtnNew,
                 this.mBtnOpen,

@@ -219,7 +219,8 @@ namespace BRIRIVIO.Dialog
                 MessageBox.Show(Properties.Resources.T_Msg_Error043, Properties.Resources.T_NXStep);
                 return;
             }
-            if (delay1 < 0 || DELAY_MAX < delay1 || delay2 < 0 || DELAY_MAX < delay2 || DELAY_MAX < delay1 + delay2)
+            // パルス幅(ディレイ2)は1以上: 出力2のディレイは出力1より長い
+            if (delay1 < 0 || DELAY_MAX < delay1 || delay2 < 1 || DELAY_MAX < delay1 + delay2)
             {
                 MessageBox.Show(Properties.Resources.T_Msg_Error011, Properties.Resources.T_NXStep);
                 return;

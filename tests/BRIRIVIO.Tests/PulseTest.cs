@@ -188,12 +188,14 @@ namespace BRIRIVIO.Tests
         public void DelayOutOfRangeIsRefused()
         {
             go(0);
-            using (Ui ui = new Ui(Ui.Answer(DialogResult.OK), Ui.Answer(DialogResult.OK)))
+            using (Ui ui = new Ui(Ui.Answer(DialogResult.OK), Ui.Answer(DialogResult.OK), Ui.Answer(DialogResult.OK)))
             {
                 apply("Y0", "On", "-1", "50");
                 apply("Y0", "On", "65000", "1");
+                // 幅0のパルスは出力2のディレイが出力1と同じになる
+                apply("Y0", "On", "100", "0");
 
-                Assert.Equal(new[] { Properties.Resources.T_Msg_Error011, Properties.Resources.T_Msg_Error011 }, ui.Messages);
+                Assert.Equal(new[] { Properties.Resources.T_Msg_Error011, Properties.Resources.T_Msg_Error011, Properties.Resources.T_Msg_Error011 }, ui.Messages);
                 Assert.Equal("||||||||", outputs(0));
             }
         }
