@@ -87,12 +87,8 @@ namespace BRIRIVIO
             mStepData.BringToFront();
 
             //ファイルのデータ(空のプログラム)
-            mData = ((DataTable)mStepData.DataSource).Clone();
-            mRowMukou = new bool[mStepData.GetRowMukou().Length];
-            foreach (bool mukou in mRowMukou)
-            {
-                mData.Rows.Add(mData.NewRow());
-            }
+            mData = ((DataTable)mStepData.DataSource).Copy();
+            mRowMukou = new bool[mData.Rows.Count];
             this.clearData();
 
             this.Icon = Resources.i32_Step;
@@ -654,7 +650,7 @@ namespace BRIRIVIO
         /// ステップファイルの読み込み
         /// </summary>
         /// <returns>結果</returns>
-        internal RetCode readFile(string pFileName)
+        private RetCode readFile(string pFileName)
         {
             RetCode ret = RetCode.OK;
             byte[] buf = null;
@@ -762,7 +758,7 @@ namespace BRIRIVIO
         /// ステップファイルの書き込み
         /// </summary>
         /// <returns>結果</returns>
-        internal RetCode writeFile(string pFileName)
+        private RetCode writeFile(string pFileName)
         {
             if (".STP" != Path.GetExtension(pFileName).ToUpper())
             {

@@ -174,14 +174,21 @@ namespace BRIRIVIO.Tests
             Steps.Step(grid, 0, "Y0", 1, "10");
             File.WriteAllText(Path.Combine(dir, "C.txt"), "text");
             File.WriteAllBytes(Path.Combine(dir, "D.STP"), new byte[StepMain.FILE_SIZE - 1]);
-            using (Ui ui = new Ui(Ui.Answer(DialogResult.OK), Ui.Answer(DialogResult.OK)))
+            using (Ui ui = new Ui(Ui.Answer(DialogResult.OK), Ui.Answer(DialogResult.OK), Ui.Answer(DialogResult.OK),
+                Ui.FileName(Path.Combine(dir, "G.txt")), Ui.Answer(DialogResult.OK)))
             {
                 window.UserFileOpen(Path.Combine(dir, "C.txt"), 0);
                 window.UserFileOpen(Path.Combine(dir, "D.STP"), 0);
-                Assert.Equal(2, ui.Messages.Count);
+                window.UserFileOpen(Path.Combine(dir, "missing.STP"), 0);
+                click(window, "mBtnNameSave");
+                Assert.Equal(4, ui.Messages.Count);
                 Assert.Contains(Properties.Resources.T_Msg_Error001, ui.Messages[0]);
                 Assert.Contains(Properties.Resources.T_Msg_Error009, ui.Messages[1]);
+                Assert.Contains(Properties.Resources.T_Msg_Error010, ui.Messages[2]);
+                Assert.Contains(Properties.Resources.T_Msg_Error001, ui.Messages[3]);
             }
+            Assert.False(File.Exists(Path.Combine(dir, "G.txt")));
+            Assert.Equal(Properties.Resources.T_Step, window.Text);
             Assert.Equal("OUT Y0", Steps.Show(grid, grid.GetOutFirstCol(), 0));
             Assert.True(grid.IsChange);
             window.Dispose();
