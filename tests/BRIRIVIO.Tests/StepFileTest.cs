@@ -67,6 +67,20 @@ namespace BRIRIVIO.Tests
             return path;
         }
 
+        /// <summary>The main window with a step file opened for comparison from the edit window.</summary>
+        private static Main openCompare()
+        {
+            string path = stepFile(Ui.NewFolder());
+            Main main = new Main();
+            main.Show();
+            Ui.Pump();
+            using (new Ui(Ui.FileName(path)))
+            {
+                click(Ui.Field<StepMain>(main, "mEditStep"), "mBtnCmpOpen");
+            }
+            return main;
+        }
+
         [Fact]
         public void StartWithStepFileOpensItInEditWindowAndWritesDefaults()
         {
@@ -88,15 +102,8 @@ namespace BRIRIVIO.Tests
         [Fact]
         public void CompareOpenShowsSecondFileReadOnlyBesideEditWindow()
         {
-            string path = stepFile(Ui.NewFolder());
-            Main main = new Main();
-            main.Show();
-            Ui.Pump();
+            Main main = openCompare();
             StepMain edit = Ui.Field<StepMain>(main, "mEditStep");
-            using (new Ui(Ui.FileName(path)))
-            {
-                click(edit, "mBtnCmpOpen");
-            }
             Ui.Pump();
             StepMain cmp = Ui.Field<StepMain>(main, "mCmpStep");
             StepData grid = Steps.Grid(cmp);
@@ -140,15 +147,8 @@ namespace BRIRIVIO.Tests
         [Fact]
         public void SettingsMenuFlagsChangeBothWindows()
         {
-            string path = stepFile(Ui.NewFolder());
-            Main main = new Main();
-            main.Show();
-            Ui.Pump();
+            Main main = openCompare();
             StepMain edit = Ui.Field<StepMain>(main, "mEditStep");
-            using (new Ui(Ui.FileName(path)))
-            {
-                click(edit, "mBtnCmpOpen");
-            }
             StepMain cmp = Ui.Field<StepMain>(main, "mCmpStep");
             foreach (bool shown in new[] { false, true })
             {
