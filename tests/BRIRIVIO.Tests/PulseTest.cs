@@ -45,16 +45,10 @@ namespace BRIRIVIO.Tests
 
         private bool pulseShown() => pulse() != null && !pulse().IsDisposed && pulse().Visible;
 
-        private void clickPulse()
-        {
-            Ui.Field<ToolStripButton>(mWindow, "mBtnPulse").PerformClick();
-            Ui.Pump();
-        }
-
         /// <summary>Clicks the Pulse button, fills the window in and clicks its OK button.</summary>
         private void apply(string pKino, string pKind, string pDelay1, string pDelay2)
         {
-            clickPulse();
+            Steps.Click(mWindow, "mBtnPulse");
             Ui.Field<TextBox>(pulse(), "mTbxKino").Text = pKino;
             Ui.Field<RadioButton>(pulse(), "mRdo" + pKind + "Pulse").Checked = true;
             Ui.Field<TextBox>(pulse(), "mTbxDelay1").Text = pDelay1;
@@ -209,7 +203,7 @@ namespace BRIRIVIO.Tests
             go(0);
             Assert.False(pulseShown());
 
-            clickPulse();
+            Steps.Click(mWindow, "mBtnPulse");
             Assert.Equal("Y0|On|10|20", shows());
             go(1);
             Assert.Equal("|||", shows());
@@ -224,13 +218,13 @@ namespace BRIRIVIO.Tests
         {
             Registry.Write("Pulse_Left", 200);
             Registry.Write("Pulse_Top", 150);
-            clickPulse();
+            Steps.Click(mWindow, "mBtnPulse");
             Assert.Equal(new Point(200, 150), pulse().Location);
 
             pulse().Location = new Point(230, 170);
             pulse().Close();
             Ui.Pump();
-            clickPulse();
+            Steps.Click(mWindow, "mBtnPulse");
             Assert.True(pulseShown());
             Assert.Equal(new Point(230, 170), pulse().Location);
         }

@@ -31,8 +31,7 @@ namespace BRIRIVIO.Tests
         /// <summary>Clicks the step window's Find button and returns the dialog it opened.</summary>
         private static Search open(StepMain pWindow)
         {
-            Ui.Field<ToolStripButton>(pWindow, "mBtnSearch").PerformClick();
-            Ui.Pump();
+            Steps.Click(pWindow, "mBtnSearch");
             return Ui.Field<Search>(pWindow, "mSearch");
         }
 

@@ -7,8 +7,6 @@ namespace BRIRIVIO.Tests
 {
     public class StepFileTest
     {
-        private static void click(object pWindow, string pButton) => Ui.Field<ToolStripButton>(pWindow, pButton).PerformClick();
-
         [Fact]
         public void SaveOverAndSaveAsOpenBackTheSameProgram()
         {
@@ -21,7 +19,7 @@ namespace BRIRIVIO.Tests
             Steps.Type(grid, 0, 1, "jump back");
             using (Ui ui = new Ui(Ui.FileName(Path.Combine(dir, "A.STP"))))
             {
-                click(window, "mBtnNameSave");
+                Steps.Click(window, "mBtnNameSave");
                 Assert.Empty(ui.Messages);
             }
             Assert.Equal("A.STP", window.Text);
@@ -30,7 +28,7 @@ namespace BRIRIVIO.Tests
             grid.CurrentCell = grid[o, 2];
             grid.RowMukou();
             Assert.True(grid.IsChange);
-            click(window, "mBtnSave");
+            Steps.Click(window, "mBtnSave");
             Assert.False(grid.IsChange);
 
             StepMain again = Steps.Open(OpenType.EDIT);
@@ -57,13 +55,7 @@ namespace BRIRIVIO.Tests
         private static string stepFile(string pDir)
         {
             string path = Path.Combine(pDir, "B.STP");
-            StepMain window = Steps.Open(OpenType.EDIT);
-            Steps.Step(Steps.Grid(window), 0, "Y0", 1, "10");
-            using (new Ui(Ui.FileName(path)))
-            {
-                click(window, "mBtnNameSave");
-            }
-            window.Dispose();
+            Steps.Saved(path).Dispose();
             return path;
         }
 
@@ -76,7 +68,7 @@ namespace BRIRIVIO.Tests
             Ui.Pump();
             using (new Ui(Ui.FileName(path)))
             {
-                click(Ui.Field<StepMain>(main, "mEditStep"), "mBtnCmpOpen");
+                Steps.Click(Ui.Field<StepMain>(main, "mEditStep"), "mBtnCmpOpen");
             }
             return main;
         }
@@ -180,7 +172,7 @@ namespace BRIRIVIO.Tests
                 window.UserFileOpen(Path.Combine(dir, "C.txt"), 0);
                 window.UserFileOpen(Path.Combine(dir, "D.STP"), 0);
                 window.UserFileOpen(Path.Combine(dir, "missing.STP"), 0);
-                click(window, "mBtnNameSave");
+                Steps.Click(window, "mBtnNameSave");
                 Assert.Equal(4, ui.Messages.Count);
                 Assert.Contains(Properties.Resources.T_Msg_Error001, ui.Messages[0]);
                 Assert.Contains(Properties.Resources.T_Msg_Error009, ui.Messages[1]);
@@ -205,7 +197,7 @@ namespace BRIRIVIO.Tests
             Steps.Type(grid, grid.GetOutFirstCol() + 3, 0, "10");
             using (Ui ui = new Ui(Ui.FileName(path), Ui.Answer(DialogResult.OK)))
             {
-                click(window, "mBtnNameSave");
+                Steps.Click(window, "mBtnNameSave");
                 Assert.Equal(new[] { Properties.Resources.T_Msg_Error026 }, ui.Messages);
             }
             Assert.False(File.Exists(path));
@@ -226,7 +218,7 @@ namespace BRIRIVIO.Tests
             Steps.Type(grid, 0, 499, "last");
             using (new Ui(Ui.FileName(path)))
             {
-                click(window, "mBtnNameSave");
+                Steps.Click(window, "mBtnNameSave");
             }
             Assert.True(File.Exists(path));
 

@@ -1,5 +1,7 @@
+using System.IO;
 using System.Windows.Forms;
 using BRIRIVIO.Constant;
+using Xunit;
 
 namespace BRIRIVIO.Tests
 {
@@ -18,6 +20,27 @@ namespace BRIRIVIO.Tests
         }
 
         public static StepData Grid(StepMain pWindow) => Ui.Field<StepData>(pWindow, "mStepData");
+
+        /// <summary>Clicks a toolbar button of the step window.</summary>
+        public static void Click(StepMain pWindow, string pButton)
+        {
+            Ui.Field<ToolStripButton>(pWindow, pButton).PerformClick();
+            Ui.Pump();
+        }
+
+        /// <summary>A step window with one step, Y0 HIGH 10 on X0, saved as pPath.</summary>
+        public static StepMain Saved(string pPath)
+        {
+            StepMain window = Open(OpenType.EDIT);
+            Step(Grid(window), 0, "Y0", 1, "10");
+            using (Ui ui = new Ui(Ui.FileName(pPath)))
+            {
+                Click(window, "mBtnNameSave");
+                Assert.True(ui.Done);
+            }
+            Assert.True(File.Exists(pPath));
+            return window;
+        }
 
         /// <summary>Types text into a text cell.</summary>
         public static void Type(StepData pGrid, int pCol, int pRow, string pText)

@@ -14,12 +14,6 @@ namespace BRIRIVIO.Tests
     /// </summary>
     public class ToolbarTest
     {
-        private static void Click(StepMain pWindow, string pButton)
-        {
-            Ui.Field<ToolStripButton>(pWindow, pButton).PerformClick();
-            Ui.Pump();
-        }
-
         private static T Find<T>(Form pForm, string pName) where T : Control
         {
             return (T)Ui.All(pForm).First(c => c.Name == pName);
@@ -28,27 +22,13 @@ namespace BRIRIVIO.Tests
         /// <summary>Runs pAction after the answering tick, so it may open further modal windows.</summary>
         private static Action<Form> Later(Action<Form> pAction) => form => form.BeginInvoke(new Action(() => pAction(form)));
 
-        /// <summary>A step window with its program saved as pPath.</summary>
-        private static StepMain Saved(string pPath)
-        {
-            StepMain window = Steps.Open(OpenType.EDIT);
-            Steps.Step(Steps.Grid(window), 0, "Y0", 1, "10");
-            using (Ui ui = new Ui(Ui.FileName(pPath)))
-            {
-                Click(window, "mBtnNameSave");
-                Assert.True(ui.Done);
-            }
-            Assert.True(File.Exists(pPath));
-            return window;
-        }
-
         [Fact]
         public void UndoTakesBackADeleteAndThenDisablesItself()
         {
             StepMain window = Steps.Open(OpenType.EDIT);
             StepData grid = Steps.Grid(window);
             ToolStripButton undo = Ui.Field<ToolStripButton>(window, "mBtnUndo");
-            Click(window, "mBtnNew");
+            Steps.Click(window, "mBtnNew");
             Steps.Step(grid, 0, "Y0", 1, "10");
             Assert.False(undo.Enabled);
 
@@ -60,7 +40,7 @@ namespace BRIRIVIO.Tests
 
             using (Ui ui = new Ui(Ui.Answer(DialogResult.Yes)))
             {
-                Click(window, "mBtnUndo");
+                Steps.Click(window, "mBtnUndo");
                 Assert.Equal(new[] { Properties.Resources.T_Msg_AskUndo }, ui.Messages);
             }
             Assert.Equal("OUT Y0", Steps.Show(grid, o, 0));
@@ -80,32 +60,32 @@ namespace BRIRIVIO.Tests
 
             // セル: コピーして貼り付け、切り取り
             grid.CurrentCell = grid[o, 0];
-            Click(window, "mBtnCopy");
+            Steps.Click(window, "mBtnCopy");
             grid.CurrentCell = grid[o, 2];
-            Click(window, "mBtnPaste");
+            Steps.Click(window, "mBtnPaste");
             Assert.Equal("OUT Y0", Steps.Show(grid, o, 2));
             Steps.Type(grid, 0, 1, "NOTE");
             grid.CurrentCell = grid[0, 1];
-            Click(window, "mBtnCut");
+            Steps.Click(window, "mBtnCut");
             Assert.Equal("", Steps.Show(grid, 0, 1));
             grid.CurrentCell = grid[0, 3];
-            Click(window, "mBtnPaste");
+            Steps.Click(window, "mBtnPaste");
             Assert.Equal("NOTE", Steps.Show(grid, 0, 3));
 
             // 行全体: コピーして貼り付け、切り取り(行は詰まる)
             grid.ClearSelection();
             grid.Rows[1].Selected = true;
-            Click(window, "mBtnCopy");
+            Steps.Click(window, "mBtnCopy");
             grid.ClearSelection();
             grid.Rows[4].Selected = true;
-            Click(window, "mBtnPaste");
+            Steps.Click(window, "mBtnPaste");
             Assert.Equal("OUT Y1", Steps.Show(grid, o, 4));
             Assert.Equal("20", Steps.Show(grid, o + 3, 4));
             using (Ui ui = new Ui(Ui.Answer(DialogResult.Yes)))
             {
                 grid.ClearSelection();
                 grid.Rows[0].Selected = true;
-                Click(window, "mBtnCut");
+                Steps.Click(window, "mBtnCut");
                 Assert.Equal(new[] { Properties.Resources.T_Msg_AskDeleteRowCut }, ui.Messages);
             }
             Assert.Equal("OUT Y1", Steps.Show(grid, o, 0));
@@ -122,7 +102,7 @@ namespace BRIRIVIO.Tests
             Steps.Step(grid, 0, "Y0", 1, "10");
 
             grid.CurrentCell = grid[o, 0];
-            Click(window, "mBtnInsert");
+            Steps.Click(window, "mBtnInsert");
             Assert.Equal("", Steps.Show(grid, o, 0));
             Assert.Equal("OUT Y0", Steps.Show(grid, o, 1));
             window.Close();
@@ -134,9 +114,9 @@ namespace BRIRIVIO.Tests
             StepMain window = Steps.Open(OpenType.EDIT);
             StepData grid = Steps.Grid(window);
             grid.CurrentCell = grid[grid.GetOutFirstCol(), 1];
-            Click(window, "mBtnRowMukou");
+            Steps.Click(window, "mBtnRowMukou");
             Assert.Equal(new[] { false, true, false }, grid.GetRowMukou().Take(3));
-            Click(window, "mBtnRowMukou");
+            Steps.Click(window, "mBtnRowMukou");
             Assert.False(grid.GetSelectRowMukou(1));
             window.Close();
         }
@@ -147,7 +127,7 @@ namespace BRIRIVIO.Tests
             string dir = Ui.NewFolder();
             string path = Path.Combine(dir, "MEMO.STP");
             File.WriteAllText(Path.Combine(dir, "NOTE.TXT"), "x");
-            StepMain window = Saved(path);
+            StepMain window = Steps.Saved(path);
 
             using (Ui ui = new Ui(Later(form =>
                 {
@@ -156,7 +136,7 @@ namespace BRIRIVIO.Tests
                     Find<Button>(form, "mBtnOK").PerformClick();
                 }), Ui.FileName(Path.Combine(dir, "NOTE.TXT"))))
             {
-                Click(window, "mBtnFuzoku");
+                Steps.Click(window, "mBtnFuzoku");
                 Assert.True(ui.Done);
             }
             using (Ui ui = new Ui(form =>
@@ -166,8 +146,8 @@ namespace BRIRIVIO.Tests
                     Find<Button>(form, "mBtnOK").PerformClick();
                 }))
             {
-                Click(window, "mBtnPassAuthor");
-                Click(window, "mBtnSave");
+                Steps.Click(window, "mBtnPassAuthor");
+                Steps.Click(window, "mBtnSave");
                 Assert.True(ui.Done);
                 Assert.Empty(ui.Messages);
             }
@@ -188,8 +168,8 @@ namespace BRIRIVIO.Tests
                     form.DialogResult = DialogResult.Cancel;
                 }))
             {
-                Click(again, "mBtnFuzoku");
-                Click(again, "mBtnPassAuthor");
+                Steps.Click(again, "mBtnFuzoku");
+                Steps.Click(again, "mBtnPassAuthor");
             }
             Assert.Equal(new[] { "Line one", "NOTE.TXT", "ABC123", "Tanaka" }, new[] { memo, file, pass, author });
             again.Close();
@@ -200,7 +180,7 @@ namespace BRIRIVIO.Tests
         {
             Registry.Write("IsOverWrite", false);
             string dir = Ui.NewFolder();
-            StepMain window = Saved(Path.Combine(dir, "PRN.STP"));
+            StepMain window = Steps.Saved(Path.Combine(dir, "PRN.STP"));
 
             Data data = default(Data);
             string name = null;
@@ -220,7 +200,7 @@ namespace BRIRIVIO.Tests
                     Find<Button>(form, "mBtnClose").PerformClick();
                 }), Ui.Answer(DialogResult.OK), Ui.FileName(Path.Combine(dir, "PRN.xlsx")), Ui.Answer(DialogResult.OK)))
             {
-                Click(window, "mBtnPrint");
+                Steps.Click(window, "mBtnPrint");
                 Assert.True(ui.Done);
                 Assert.Equal(new[] { Properties.Resources.T_Msg_Error039, Properties.Resources.T_Msg_Error039 }, ui.Messages);
             }
@@ -238,12 +218,12 @@ namespace BRIRIVIO.Tests
             Directory.CreateDirectory(docs);
             string rec = Path.Combine(docs, "TBLTEST.REC");
             string path = Path.Combine(Ui.NewFolder(), "TBLTEST.STP");
-            StepMain window = Saved(path);
+            StepMain window = Steps.Saved(path);
             try
             {
                 using (Ui ui = new Ui(Ui.Answer(DialogResult.OK)))
                 {
-                    Click(window, "mBtnTableSave");
+                    Steps.Click(window, "mBtnTableSave");
                     Assert.Single(ui.Messages);
                     Assert.Contains(Properties.Resources.T_Msg_Error037, ui.Messages[0]);
                     Assert.Contains(rec, ui.Messages[0]);
@@ -264,7 +244,7 @@ namespace BRIRIVIO.Tests
             StepMain unsaved = Steps.Open(OpenType.EDIT);
             using (Ui ui = new Ui(Ui.Answer(DialogResult.OK)))
             {
-                Click(unsaved, "mBtnTableSave");
+                Steps.Click(unsaved, "mBtnTableSave");
                 Assert.Single(ui.Messages);
                 Assert.Contains(Properties.Resources.T_Msg_Error012, ui.Messages[0]);
             }
@@ -291,8 +271,8 @@ namespace BRIRIVIO.Tests
                     form.DialogResult = DialogResult.Cancel;
                 }))
             {
-                Click(window, "mBtnFuzoku");
-                Click(window, "mBtnPassAuthor");
+                Steps.Click(window, "mBtnFuzoku");
+                Steps.Click(window, "mBtnPassAuthor");
                 Assert.True(ui.Done);
             }
             Assert.Equal(new[] { false, false }, ok);
