@@ -991,7 +991,9 @@ namespace BRIRIVIO
         {
             // Direct editing is only allowed in EDIT mode. The value before the edit is kept so
             // that validators can revert to it.
-            if (OpenType.EDIT == mEditCmp)
+            // A key held with Ctrl (Ctrl+X/C/V) does not start it, as in .NET's text cells; Mono's
+            // text cells start it.
+            if (OpenType.EDIT == mEditCmp && (Control.ModifierKeys & Keys.Control) != Keys.Control)
             {
                 // 編集前の変更を復帰する際のフラグ
                 mBefoValue = "";
@@ -1539,6 +1541,7 @@ namespace BRIRIVIO
                     CurrentCell.Value = (categoryKazu + categoryCnt);
                     mDlgInput = false;
                 }
+                frmKey.Dispose();
             }
         }
 
@@ -4671,6 +4674,22 @@ namespace BRIRIVIO
             }
 
             base.WndProc(ref m);
+        }
+
+        /// <summary>
+        /// キーメッセージの処理(キーを離した時は編集を始めない。Monoは始めるため)
+        /// </summary>
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            // WM_KEYUP only raises KeyUp, as on .NET. Under Mono the key of Ctrl+V released after
+            // Ctrl would open an edit box on a text cell or set a list cell to "V".
+            if (0x101 == m.Msg)
+            {
+                KeyEventArgs e = new KeyEventArgs((Keys)m.WParam.ToInt32() | Control.ModifierKeys);
+                OnKeyUp(e);
+                return e.Handled;
+            }
+            return base.ProcessKeyEventArgs(ref m);
         }
 
         public int PrvCol

@@ -396,16 +396,18 @@ namespace BRIRIVIO
         /// </summary>
         private void fuzoku_Click(object sender, EventArgs e)
         {
-            InputMemo dlg = new InputMemo();
-            dlg.EditCmp = mEditCmp;
-            dlg.Memo = mMemo;
-            dlg.FuzuiFile = mFuzoku;
-            dlg.SetStepFilePath(mFileName);
-            if (DialogResult.OK == dlg.ShowDialog(this) && dlg.IsChange)
+            using (InputMemo dlg = new InputMemo())
             {
-                mMemo = dlg.Memo;
-                mFuzoku = dlg.FuzuiFile;
-                mIsHeadChange = true;
+                dlg.EditCmp = mEditCmp;
+                dlg.Memo = mMemo;
+                dlg.FuzuiFile = mFuzoku;
+                dlg.SetStepFilePath(mFileName);
+                if (DialogResult.OK == dlg.ShowDialog(this) && dlg.IsChange)
+                {
+                    mMemo = dlg.Memo;
+                    mFuzoku = dlg.FuzuiFile;
+                    mIsHeadChange = true;
+                }
             }
         }
 
@@ -414,15 +416,17 @@ namespace BRIRIVIO
         /// </summary>
         private void passAuthor_Click(object sender, EventArgs e)
         {
-            InputPassAuthor dlg = new InputPassAuthor();
-            dlg.EditCmp = mEditCmp;
-            dlg.Password = mPassword;
-            dlg.Author = mAuthor;
-            if (DialogResult.OK == dlg.ShowDialog(this) && dlg.IsChange)
+            using (InputPassAuthor dlg = new InputPassAuthor())
             {
-                mPassword = dlg.Password;
-                mAuthor = dlg.Author;
-                mIsHeadChange = true;
+                dlg.EditCmp = mEditCmp;
+                dlg.Password = mPassword;
+                dlg.Author = mAuthor;
+                if (DialogResult.OK == dlg.ShowDialog(this) && dlg.IsChange)
+                {
+                    mPassword = dlg.Password;
+                    mAuthor = dlg.Author;
+                    mIsHeadChange = true;
+                }
             }
         }
 
@@ -436,13 +440,15 @@ namespace BRIRIVIO
             data.DataTable = mData;
             data.RowMukou = mStepData.GetRowMukou();
 
-            Print dlg = new Print();
-            dlg.SetStepData(data);
-            dlg.PgsFileName = Path.GetFileName(mFileName);
-            dlg.Memo = mMemo;
-            dlg.IsEdit = (OpenType.EDIT == mEditCmp);
-            dlg.DualStatus = false;
-            dlg.ShowDialog(this);
+            using (Print dlg = new Print())
+            {
+                dlg.SetStepData(data);
+                dlg.PgsFileName = Path.GetFileName(mFileName);
+                dlg.Memo = mMemo;
+                dlg.IsEdit = (OpenType.EDIT == mEditCmp);
+                dlg.DualStatus = false;
+                dlg.ShowDialog(this);
+            }
         }
 
         /// <summary>

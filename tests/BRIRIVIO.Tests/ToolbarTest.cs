@@ -64,6 +64,9 @@ namespace BRIRIVIO.Tests
             grid.CurrentCell = grid[o, 2];
             Steps.Click(window, "mBtnPaste");
             Assert.Equal("OUT Y0", Steps.Show(grid, o, 2));
+            // Ctrl を先に離すと Mono には V を離したメッセージだけが来る。編集は始まらない
+            Ui.Call(grid, "WndProc", Message.Create(grid.Handle, 0x101, (IntPtr)Keys.V, IntPtr.Zero));
+            Assert.False(grid.IsCurrentCellInEditMode);
             Steps.Type(grid, 0, 1, "NOTE");
             grid.CurrentCell = grid[0, 1];
             Steps.Click(window, "mBtnCut");

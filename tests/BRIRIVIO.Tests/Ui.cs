@@ -39,10 +39,6 @@ namespace BRIRIVIO.Tests
             {
                 if (!form.Modal || !form.Visible || mSeen.Contains(form)) continue;
                 mSeen.Add(form);
-                // Mono never disposes a message box, and a dialog keeps the window it was shown over
-                // as owner. Left to the collector with that owner, its finalizer lays the owner out
-                // after the owner's fonts are finalized, and the test process dies.
-                GC.SuppressFinalize(form);
                 // A dialog shown again (the same form) is answered again.
                 form.VisibleChanged += (s, a) => { if (!form.Visible) mSeen.Remove(form); };
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
