@@ -221,16 +221,16 @@ namespace BRIRIVIO
                 switch (mIndex)
                 {
                     case "0":
-                        bp = new Bitmap(Resources.bJyotai0);
+                        bp = Resources.bJyotai0;
                         break;
                     case "1":
-                        bp = new Bitmap(Resources.bJyotai1);
+                        bp = Resources.bJyotai1;
                         break;
                     case "2":
-                        bp = new Bitmap(Resources.bJyotai2);
+                        bp = Resources.bJyotai2;
                         break;
                     case "3":
-                        bp = new Bitmap(Resources.bJyotai3);
+                        bp = Resources.bJyotai3;
                         break;
                     default:
                         break;
@@ -246,16 +246,21 @@ namespace BRIRIVIO
                 // 画像の位置
                 Rectangle _r = new Rectangle(Bound.Left + 10, Bound.Top + 7, 20, 10);
                 graphics.DrawImage(bp, _r);
+                // Each read of a resource gives a new bitmap, so it is released after drawing.
+                bp.Dispose();
             }
             else
             {
                 // 文字を表示
-                TextRenderer.DrawText(
+                using (Font logicFont = new Font(Define.PFontType, 9, FontStyle.Bold))
+                {
+                    TextRenderer.DrawText(
                                     graphics,
                                     this.mLogic.Text,
-                                    new Font(Define.PFontType, 9, FontStyle.Bold),
+                                    logicFont,
                                     new Rectangle(Bound.X, Bound.Y + 5, Bound.Width, Bound.Height),
                                     cellStyle.ForeColor);
+                }
             }
         }
 

@@ -13,8 +13,10 @@ internal class MyTextBox : TextBox
 
 	protected override bool ProcessCmdKey(ref Message m, Keys keyData) //renew v1.00.25 貼り付け禁止の為
 	{
-		// Any Ctrl+V combination, with or without Shift or Alt, is swallowed by returning true.
-		if ((keyData & Keys.Control) == Keys.Control && (keyData & Keys.KeyCode) == Keys.V)
+		// Any Ctrl+V combination, with or without Shift or Alt, and Shift+Insert are swallowed by
+		// returning true.
+		if ((keyData & Keys.Control) == Keys.Control && (keyData & Keys.KeyCode) == Keys.V
+			|| keyData == (Keys.Shift | Keys.Insert))
 		{
 			return true;
 		}

@@ -100,6 +100,7 @@ static class Program
 				}
 			}
 		}
+		installedFontCollection.Dispose();
 
 		// Both fallbacks assign the same names already set, so the font names stay fixed either
 		// way.

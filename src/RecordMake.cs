@@ -50,8 +50,8 @@ public class RecordMake
 		int iResult;
 		int DatSize;
 
-		System.IO.FileStream datStream;
-		System.IO.StreamWriter ScmStream;
+		System.IO.FileStream datStream = null;
+		System.IO.StreamWriter ScmStream = null;
 
 		stSendRecode typeSendRec = default(stSendRecode);
 
@@ -130,6 +130,9 @@ public class RecordMake
 		}
 		catch
 		{
+			// The files opened before the failure are closed.
+			ScmStream?.Close();
+			datStream?.Close();
 			iResult = 3;
 		}
 

@@ -2335,7 +2335,7 @@ namespace BRIRIVIO
                 }
                 else
                 {
-                    setDispKino(InOut.Output, txtCel);
+                    setDispKino(InOut.Input, txtCel);
                 }
             }
             else if (isReturn(mOutFirst, pRowIndex) || isReturn(mOutFirst + 4, pRowIndex))
@@ -3312,7 +3312,7 @@ namespace BRIRIVIO
                                 {
                                     if ("***" != str)
                                     {
-                                        str = KinoList.GetInstance().GetCategoryName(InOut.Output, Int32.Parse(str));
+                                        str = KinoList.GetInstance().GetCategoryName(InOut.Input, Int32.Parse(str));
                                     }
                                     else
                                     {
@@ -4636,7 +4636,7 @@ namespace BRIRIVIO
             int stepCnt = 0;
 
             // ステップコメントの文字数計算
-            for (int i = 0; i < (LENGTH - 1) / mSplitCount; i++)
+            for (int i = 0; i < LENGTH / mSplitCount; i++)
             {
                 if (this[0, i].Value != null && "" != this[0, i].Value.ToString())
                 {
@@ -4647,7 +4647,7 @@ namespace BRIRIVIO
 
             // Estimated size of the step comments: the Shift_JIS byte count of all non-empty
             // comments, plus 3 bytes for each such comment. For example, 10 comments totalling 100
-            // bytes give 20 + 100 + 10 = 130. The loop stops one row before the last row index.
+            // bytes give 20 + 100 + 10 = 130.
             int sumByte = (stepCnt * 2) + (System.Text.Encoding.GetEncoding("Shift_JIS").GetByteCount(chkStr) + stepCnt);
             // The total must not exceed 7692 bytes, or the program is rejected.
             if (7692 < sumByte)

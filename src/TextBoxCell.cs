@@ -143,8 +143,9 @@ namespace BRIRIVIO
 
             //描画領域を調整
             Rectangle borders = BorderWidths(advancedBorderStyle);//枠サイズ取得
-            // Width and height subtract only the right and bottom borders. For a 100 by 30 cell
-            // with 1-pixel borders on every side this gives x+1, y+1, 99 by 29.
+            // borders.Right and borders.Bottom are the rectangle's edges, so they are the left plus
+            // right and the top plus bottom border widths. For a 100 by 30 cell with 1-pixel
+            // borders on every side this gives x+1, y+1, 98 by 28.
             Rectangle drawbrounds = new Rectangle(
                 cellBounds.Left + borders.Left,
                 cellBounds.Top + borders.Top,
@@ -176,10 +177,16 @@ namespace BRIRIVIO
             }
 
             //種類区分 描画
-            TextRenderer.DrawText(graphics, this.mCategory.Text, new Font(Define.PFontType, 7.0f), new Point(cellBounds.Left, cellBounds.Top), Color.Brown);
+            using (Font categoryFont = new Font(Define.PFontType, 7.0f))
+            {
+                TextRenderer.DrawText(graphics, this.mCategory.Text, categoryFont, new Point(cellBounds.Left, cellBounds.Top), Color.Brown);
+            }
 
             //種類名 描画
-            TextRenderer.DrawText(graphics, this.mKino.Text, new Font(Define.PFontType, 9.0f, FontStyle.Bold), new Rectangle(drawbrounds.X, drawbrounds.Y + 5, drawbrounds.Width, drawbrounds.Height), cellStyle.ForeColor);
+            using (Font kinoFont = new Font(Define.PFontType, 9.0f, FontStyle.Bold))
+            {
+                TextRenderer.DrawText(graphics, this.mKino.Text, kinoFont, new Rectangle(drawbrounds.X, drawbrounds.Y + 5, drawbrounds.Width, drawbrounds.Height), cellStyle.ForeColor);
+            }
         }
     }
 }

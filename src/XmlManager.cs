@@ -34,16 +34,22 @@ namespace BRIRIVIO
             //ファイル保存
             path = Environment.CurrentDirectory;    //カレントディレクトリを保管
             // The current directory is switched to the startup folder while serializing and put
-            // back afterwards. If an exception is thrown, it is not restored.
+            // back afterwards, also when an exception is thrown.
             Environment.CurrentDirectory = Application.StartupPath; //カレントディレクトリの設定
-            Type t = pDataSource.GetType();
-            XmlSerializer serializer = new XmlSerializer(t);
-            // FileMode.Create replaces any existing file completely.
-            FileStream fs = new FileStream(pFileName, FileMode.Create, FileAccess.Write);
-            serializer.Serialize(fs, pDataSource);
-            fs.Close();
-
-            Environment.CurrentDirectory = path;    //カレントディレクトリの復元
+            try
+            {
+                Type t = pDataSource.GetType();
+                XmlSerializer serializer = new XmlSerializer(t);
+                // FileMode.Create replaces any existing file completely.
+                using (FileStream fs = new FileStream(pFileName, FileMode.Create, FileAccess.Write))
+                {
+                    serializer.Serialize(fs, pDataSource);
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = path;    //カレントディレクトリの復元
+            }
         }
 
         /// <summary>
@@ -62,9 +68,10 @@ namespace BRIRIVIO
             // pFileName is used as given and not joined to the data root.
             try
             {
-                FileStream fs = new FileStream(pFileName, FileMode.Open, FileAccess.Read);
-                pTargetObject = serializer.Deserialize(fs);
-                fs.Close();
+                using (FileStream fs = new FileStream(pFileName, FileMode.Open, FileAccess.Read))
+                {
+                    pTargetObject = serializer.Deserialize(fs);
+                }
             }
             catch (Exception)
             {

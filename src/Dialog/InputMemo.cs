@@ -261,21 +261,23 @@ namespace BRIRIVIO.Dialog
                 // The file dialog reopens until an 8.3 name is chosen or the user cancels it.
                 while (true)
                 {
-                    OpenFileDialog csv = new OpenFileDialog();
-                    csv.InitialDirectory = this.mStepFilePath;
-                    if (DialogResult.OK == csv.ShowDialog())
+                    using (OpenFileDialog csv = new OpenFileDialog())
                     {
-                        if (this.checkFileName(csv.FileName) == Result.OK)
+                        csv.InitialDirectory = this.mStepFilePath;
+                        if (DialogResult.OK == csv.ShowDialog())
                         {
-                            // Only the bare name is stored; open_Click looks for it in the STEP
-                            // folder.
-                            this.mLblFileName.Text = csv.SafeFileName;
+                            if (this.checkFileName(csv.FileName) == Result.OK)
+                            {
+                                // Only the bare name is stored; open_Click looks for it in the STEP
+                                // folder.
+                                this.mLblFileName.Text = csv.SafeFileName;
+                                break;
+                            }
+                        }
+                        else
+                        {
                             break;
                         }
-                    }
-                    else
-                    {
-                        break;
                     }
                 }
             }

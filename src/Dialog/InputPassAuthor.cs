@@ -186,10 +186,10 @@ namespace BRIRIVIO.Dialog
         /// <param name="e">イベント引数</param>
         private void key_Down(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && this.mBtnOK.Enabled)
             {
                 // Enter in either text box closes with OK, which goes through the same validation
-                // in closing.
+                // in closing. Where OK is disabled (COMP mode), Enter does nothing.
                 this.DialogResult = DialogResult.OK;
             }
         }

@@ -49,6 +49,11 @@ namespace BRIRIVIO.Tests
             Assert.Equal(1, make.ST_W(dir, "NONE.STP", "0000", Path.Combine(dir, "NONE.REC")));
             Assert.Equal(2, make.ST_W(dir, "EMPTY.STP", "0000", Path.Combine(dir, "EMPTY.REC")));
             Assert.Equal(3, make.ST_W(dir, "PAT.STP", "0000", Path.Combine(dir, "NOFOLDER", "PAT.REC")));
+            File.WriteAllBytes(Path.Combine(dir, "NODOT"), new byte[10]);
+            Assert.Equal(3, make.ST_W(dir, "NODOT", "0000", Path.Combine(dir, "NODOT.REC")));
+            // A failed record leaves neither file open.
+            File.Open(Path.Combine(dir, "PAT.STP"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+            File.Open(Path.Combine(dir, "NODOT.REC"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
     }
 }

@@ -232,6 +232,16 @@ namespace BRIRIVIO.Tests
             Assert.Equal("last", back[0, 499].Value);
             Assert.Equal("", back[o, 2].Value);
             Assert.Equal("", back[i + 2, 2].Value);
+
+            // The last step's comment counts toward the 7692-byte total too: 98 comments of 75
+            // characters and "戻り" count 7651 bytes, and 40 characters in the last step 7694.
+            for (int row = 10; row < 108; row++) back[0, row].Value = new string('A', 75);
+            using (Ui ui = new Ui(Ui.Answer(DialogResult.OK)))
+            {
+                Steps.Type(back, 0, 499, new string('B', 40));
+                Assert.Equal(new[] { Properties.Resources.T_Msg_Error059 }, ui.Messages);
+            }
+            Assert.Equal("last", back[0, 499].Value);
             window.Dispose();
             again.Dispose();
         }

@@ -264,6 +264,7 @@ namespace BRIRIVIO.Tests
             Assert.All(off, b => Assert.False(Ui.Field<ToolStripButton>(window, b).Enabled, b));
 
             bool[] ok = new bool[2];
+            DialogResult enter = DialogResult.None;
             using (Ui ui = new Ui(form =>
                 {
                     ok[0] = Find<Button>(form, "mBtnOK").Enabled;
@@ -271,6 +272,10 @@ namespace BRIRIVIO.Tests
                 }, form =>
                 {
                     ok[1] = Find<Button>(form, "mBtnOK").Enabled;
+                    TextBox pass = Find<TextBox>(form, "mTbxPassWord");
+                    pass.Text = "ABC123";
+                    Ui.Call(pass, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                    enter = form.DialogResult;
                     form.DialogResult = DialogResult.Cancel;
                 }))
             {
@@ -279,6 +284,8 @@ namespace BRIRIVIO.Tests
                 Assert.True(ui.Done);
             }
             Assert.Equal(new[] { false, false }, ok);
+            // Enter in a text box does not stand in for the disabled OK.
+            Assert.Equal(DialogResult.None, enter);
             window.Close();
         }
     }
