@@ -140,7 +140,7 @@ namespace BRIRIVIO
                 // Font falls back to another family when Define.FontType is not installed; the
                 // name check detects that and switches to Courier New. The children need a
                 // monospaced font so their padded names line up.
-                if (BRIRIVIO.Constant.Define.FontType != mKinoList[tInout].SelectedNode.NodeFont.Name.ToString())
+                if (BRIRIVIO.Constant.Define.FontType != mKinoList[tInout].SelectedNode.NodeFont.Name)
                 {
                     mKinoList[tInout].SelectedNode.NodeFont = new System.Drawing.Font("Courier New", 9);
                 }
@@ -180,7 +180,7 @@ namespace BRIRIVIO
                         // name longer than 8 makes PadLeft get a negative width and throw.
                         // kinoEnAdvice and kinoVal must have at least as many entries as kino.
                         tChildNode.NodeFont = new System.Drawing.Font(BRIRIVIO.Constant.Define.FontType, 9);
-                        if (BRIRIVIO.Constant.Define.FontType != tChildNode.NodeFont.Name.ToString())
+                        if (BRIRIVIO.Constant.Define.FontType != tChildNode.NodeFont.Name)
                         {
                             tChildNode.NodeFont = new System.Drawing.Font("Courier New", 9);
                         }

@@ -211,8 +211,8 @@ public class RecordMake
 		// The checksum is added as two hex digits only when enabled in the constructor.
 		if (blChkSum == true)
 		{
-			txtBuf += string.Format("{0,0:X1}", (Byte)((chkSum & ((Byte)0xF0)) >> ((int)4)));
-			txtBuf += string.Format("{0,0:X1}", (Byte)(chkSum & (Byte)0xf));
+			txtBuf += string.Format("{0,0:X1}", (Byte)((chkSum & 0xF0) >> 4));
+			txtBuf += string.Format("{0,0:X1}", (Byte)(chkSum & 0xf));
 		}
 
 		return txtBuf;

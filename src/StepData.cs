@@ -1924,7 +1924,7 @@ namespace BRIRIVIO
                     // リターン処理のキー指定は無効
                     if ("RETURN" == txtCel.Category)
                     {
-                        txtCel.Value = (mBefoValue);
+                        txtCel.Value = mBefoValue;
                         MessageBox.Show(Properties.Resources.T_Msg_Error042, Properties.Resources.T_NXStep);
                         return;
                     }
@@ -2362,7 +2362,7 @@ namespace BRIRIVIO
                         if (isJyosu(txtCel.Value.ToString(), pRowIndex, out inpData))
                         {
                             txtCel.Category = "";
-                            txtCel.Value = (inpData);
+                            txtCel.Value = inpData;
                             txtCel.Kino = inpData.ToString();
                         }
                     }
@@ -2898,7 +2898,7 @@ namespace BRIRIVIO
             // 対象セルが読み取り専用かどうか
             if (this[pCOlIndex, pRowIndex].ReadOnly)
             {
-                CurrentCell.Value = (mBefoValue);
+                CurrentCell.Value = mBefoValue;
                 MessageBox.Show(Properties.Resources.T_Msg_Error018, Properties.Resources.T_NXStep);
                 can = false;
             }
@@ -3127,7 +3127,7 @@ namespace BRIRIVIO
                 else
                 {
                     CellValueChanged -= new DataGridViewCellEventHandler(cellValueChange);
-                    CurrentCell.Value = (mBefoValue);
+                    CurrentCell.Value = mBefoValue;
                     CellValueChanged += new DataGridViewCellEventHandler(cellValueChange);
 
                     MessageBox.Show(Properties.Resources.T_Msg_Error019 + Properties.Resources.T_Msg_Error014
@@ -3301,7 +3301,7 @@ namespace BRIRIVIO
                     // 入力欄なら
                     else if (Columns[cell.ColumnIndex].Name.Contains("IN_KINO"))
                     {
-                        for (int col = cell.ColumnIndex; col < (cell.ColumnIndex + (3)); col++)
+                        for (int col = cell.ColumnIndex; col < (cell.ColumnIndex + 3); col++)
                         {
                             if (this[cell.ColumnIndex, cell.RowIndex].Value != null)
                             {
@@ -3442,7 +3442,7 @@ namespace BRIRIVIO
                             {
                                 continue;
                             }
-                            else this[col + (j - 1), row + (i - 2)].Value = (s[j]);
+                            else this[col + (j - 1), row + (i - 2)].Value = s[j];
                         }
                         mDoesInputAsk = false;
                         Win32Api.StartDrawing(this);
@@ -3487,7 +3487,7 @@ namespace BRIRIVIO
                                         break;
                                     }
 
-                                    this[col + (j - 1), row + (i - 2)].Value = (s[j]);
+                                    this[col + (j - 1), row + (i - 2)].Value = s[j];
                                 }
                                 mDoesInputAsk = false;
                             }
@@ -3871,7 +3871,7 @@ namespace BRIRIVIO
                                 if (pSeaCate == txtCell.Category)
                                 {
                                     // キーが同じか
-                                    if (this[j, i].Value.ToString() == (pSeaKino.ToString()))
+                                    if (this[j, i].Value.ToString() == pSeaKino.ToString())
                                     {
                                         tIn = true;
                                         loopEnd = true;
@@ -3971,7 +3971,7 @@ namespace BRIRIVIO
                 }
             }
 
-            if ((pRowIndex < selY1 || selY2 < pRowIndex))
+            if (pRowIndex < selY1 || selY2 < pRowIndex)
             {
                 ok = false;
             }
@@ -4026,7 +4026,7 @@ namespace BRIRIVIO
                 // j takes only the two output key columns.
                 for (int j = mOutFirst; j <= mOutFirst + 4; j = j + 4)
                 {
-                    if ((null != this[j, i].Value))
+                    if (null != this[j, i].Value)
                     {
                         string str = "";
                         str = this[j, i].Value.ToString();
@@ -4049,7 +4049,7 @@ namespace BRIRIVIO
 
                 for (int j = mInpFirst; j < mInpFirst + 24; j = j + 3)
                 {
-                    if ((null == this[j, i].Value)) continue;
+                    if (null == this[j, i].Value) continue;
                     else
                     {
                         string str = "";
@@ -4347,7 +4347,7 @@ namespace BRIRIVIO
                 {
                     // The same all-or-nothing rule applies to each input group: key, state and
                     // relation.
-                    if ((txtCel.Kino == "" || cmbCel.Logic == "" || combCel.Logic == ""))
+                    if (txtCel.Kino == "" || cmbCel.Logic == "" || combCel.Logic == "")
                     {
                         txtCel.Selected = true;
                         MessageBox.Show(Properties.Resources.T_Msg_Error032, Properties.Resources.T_NXStep);
