@@ -240,20 +240,20 @@ namespace BRIRIVIO
         public int GetMin(InOut pInOut, string pKey)
         {
             int tInout = (int)pInOut;
-            int tErr = 0;
+            int tMin = 0;
             if (mMinMax[tInout].ContainsKey(pKey))
             {
                 // A missing key or an unparsable min gives 0.
-                if (!int.TryParse(mMinMax[tInout][pKey].Split(',')[0], out tErr))
+                if (!int.TryParse(mMinMax[tInout][pKey].Split(',')[0], out tMin))
                 {
-                    tErr = 0;
+                    tMin = 0;
                 }
             }
             else
             {
-                tErr = 0;
+                tMin = 0;
             }
-            return tErr;
+            return tMin;
         }
 
         /// <summary>
@@ -267,19 +267,19 @@ namespace BRIRIVIO
             int tInout = (int)pInOut;
             // A missing key gives 65000, but a present key with an unparsable max gives 0, not
             // 65000.
-            int tErr = 65000;
+            int tMax = 65000;
             if (mMinMax[tInout].ContainsKey(pKey))
             {
-                if (!int.TryParse(mMinMax[tInout][pKey].Split(',')[1], out tErr))
+                if (!int.TryParse(mMinMax[tInout][pKey].Split(',')[1], out tMax))
                 {
-                    tErr = 0;
+                    tMax = 0;
                 }
             }
             else
             {
-                tErr = 65000;
+                tMax = 65000;
             }
-            return tErr;
+            return tMax;
         }
 
         /// <summary>

@@ -71,7 +71,7 @@ static class Program
 	private static void setLanguage()
 	{
 		//★ 言語参照 & 使用フォント指定 Start ★
-		bool isMSGothicExist = false;
+		bool isFontExist = false;
 
 		// The UI culture is fixed to English whatever the system setting.
 		Thread.CurrentThread.CurrentUICulture =
@@ -83,7 +83,7 @@ static class Program
 		var installedFontCollection = new InstalledFontCollection();
 		var fontFamilies = installedFontCollection.Families;
 
-		bool isPMGothicExist = false;
+		bool isPFontExist = false;
 		// Only families with a regular style count as installed.
 		foreach (var family in fontFamilies)
 		{
@@ -91,12 +91,12 @@ static class Program
 			{
 				if (family.Name == Define.PFontType)
 				{
-					isPMGothicExist = true;
+					isPFontExist = true;
 				}
 
 				if (family.Name == Define.FontType)
 				{
-					isMSGothicExist = true;
+					isFontExist = true;
 				}
 			}
 		}
@@ -104,8 +104,8 @@ static class Program
 
 		// Both fallbacks assign the same names already set, so the font names stay fixed either
 		// way.
-		if (!isPMGothicExist) Define.PFontType = "Tahoma";
-		if (!isMSGothicExist) Define.FontType = "Courier New";
+		if (!isPFontExist) Define.PFontType = "Tahoma";
+		if (!isFontExist) Define.FontType = "Courier New";
 	}
 }
 }

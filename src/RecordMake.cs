@@ -39,7 +39,7 @@ public class RecordMake
 
 	//****************************************************************************
 	//機　　能： パターンレコード作成
-	//倍　　数： string pDatPath,string pName,string pID,string pRecPath
+	//引　　数： string pDatPath,string pName,string pID,string pRecPath
 	//返　　値： 0: 正常 1:パターンが無い 2:パターンの容量が０ 3:エラー
 	//****************************************************************************
 	public int ST_W(string pDatPath, string pName, string pID, string pRecPath)

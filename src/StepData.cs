@@ -1151,10 +1151,10 @@ namespace BRIRIVIO
                 }
 
                 // 編集中かどうか
-                Control col = EditingControl;
+                Control editCtl = EditingControl;
 
                 // No menu is shown while a cell is being edited.
-                if (col == null)
+                if (editCtl == null)
                 {
                 }
                 else
@@ -1749,7 +1749,7 @@ namespace BRIRIVIO
         {
             // pStr must be non-empty, or Substring throws.
             string str = pStr.Substring(0, 1);
-            int kineName = -1;
+            int kinoVal = -1;
             int stepNum = -1;
             int cateVal = -1;
 
@@ -1774,7 +1774,7 @@ namespace BRIRIVIO
 
                                 cateVal = KinoList.GetInstance().GetCateValue(InOut.Output, cateName);
                                 // Example: "L005" gives the JMP base value + 4.
-                                kineName = cateVal + (stepNum - 1);
+                                kinoVal = cateVal + (stepNum - 1);
                             }
                             else
                             {
@@ -1786,7 +1786,7 @@ namespace BRIRIVIO
                             {
                                 string cateName = "STEP";
                                 cateVal = KinoList.GetInstance().GetCateValue(InOut.Input, cateName);
-                                kineName = cateVal + (stepNum - 1);
+                                kinoVal = cateVal + (stepNum - 1);
                             }
                             else
                             {
@@ -1805,7 +1805,7 @@ namespace BRIRIVIO
             {
             }
 
-            return kineName;
+            return kinoVal;
         }
 
         /// <summary>

@@ -261,16 +261,16 @@ namespace BRIRIVIO.Dialog
                 // The file dialog reopens until an 8.3 name is chosen or the user cancels it.
                 while (true)
                 {
-                    using (OpenFileDialog csv = new OpenFileDialog())
+                    using (OpenFileDialog dlg = new OpenFileDialog())
                     {
-                        csv.InitialDirectory = this.mStepFilePath;
-                        if (DialogResult.OK == csv.ShowDialog())
+                        dlg.InitialDirectory = this.mStepFilePath;
+                        if (DialogResult.OK == dlg.ShowDialog())
                         {
-                            if (this.checkFileName(csv.FileName) == Result.OK)
+                            if (this.checkFileName(dlg.FileName) == Result.OK)
                             {
                                 // Only the bare name is stored; open_Click looks for it in the STEP
                                 // folder.
-                                this.mLblFileName.Text = csv.SafeFileName;
+                                this.mLblFileName.Text = dlg.SafeFileName;
                                 break;
                             }
                         }

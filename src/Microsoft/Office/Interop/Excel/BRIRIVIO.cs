@@ -54,8 +54,8 @@ namespace Microsoft.Office.Interop.Excel
     }
         
     /// <summary>
-    /// DefaultMember names the same "_Default" member that IndexerName uses, so the two must stay
-    /// in step.
+    /// DefaultMember names the application's default member "_Default", which is not declared
+    /// here because it is not used.
     /// </summary>
     [System.Reflection.DefaultMember("_Default")]
     [System.Runtime.InteropServices.ComImport]
